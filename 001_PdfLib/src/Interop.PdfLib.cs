@@ -124,6 +124,38 @@ namespace PdfLib
     }
 
 
+    // OLE Automation: the control's outgoing events
+
+    [ComImport
+    , Guid("CA8A9782-280D-11CF-A24D-444553540000")
+    , InterfaceType(ComInterfaceType.InterfaceIsIDispatch)
+    , TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _DPdfEvents
+    {
+    }
+
+
+    /// <summary>
+    /// Ties _DPdfEvents to its provider. _DPdfEvents has no member, so no event is declared here.
+    /// </summary>
+    [ComEventInterface(typeof(_DPdfEvents), typeof(_DPdfEvents_EventProvider))
+    , TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DPdfEvents_Event
+    {
+    }
+
+
+    /// <summary>
+    /// The coclass interface: new Pdf() creates a PdfClass.
+    /// </summary>
+    [ComImport
+    , Guid("CA8A9781-280D-11CF-A24D-444553540000")
+    , CoClass(typeof(PdfClass))]
+    public interface Pdf : _DPdf, _DPdfEvents_Event
+    {
+    }
+
+
     [ComImport
     , Guid("CA8A9780-280D-11CF-A24D-444553540000")
     , ClassInterface(ClassInterfaceType.None)
