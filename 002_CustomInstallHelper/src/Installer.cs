@@ -57,6 +57,7 @@ namespace CustomInstallHelper
 				string zSubkey = string.Format(@"SOFTWARE\Adobe\Acrobat Reader\{0}\InstallPath",zVersion);
 				Microsoft.Win32.RegistryKey key2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( zSubkey );
 				if( key2!=null && zInstallPath==null ) zInstallPath = key2.GetValue("") as string;
+				if( key2!=null ) key2.Close();
 			}
 			// A registry entry alone is not enough; the recorded folder must still exist on disk.
 			if( zInstallPath==null || !System.IO.Directory.Exists( zInstallPath ) ){
@@ -66,6 +67,7 @@ namespace CustomInstallHelper
 			string zFilePath = null;
 			Microsoft.Win32.RegistryKey key3 = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey( @"CLSID\{CA8A9780-280D-11CF-A24D-444553540000}\InprocServer32" );
 			if( key3!=null ) zFilePath = key3.GetValue("") as string;
+			if( key3!=null ) key3.Close();
 			if( zFilePath==null ){
 				return "Cannot find InprocServer32.  The installation of Acrobat Reader appears to be broken.\n";
 			}
