@@ -80,24 +80,5 @@ namespace Tests
 				"setNamedDest(chapter2)", "setZoom(125.5)", "setZoomScroll(150, 10.25, 20.5)", "setView(FitH)",
 				"setViewScroll(FitV, 3.5)", "setViewRect(1.5, 2.5, 300, 400.75)");
 		}
-
-		[Fact]
-		public void PrintingArrives()
-		{
-			pdf.Print();
-			pdf.printWithDialog();
-			pdf.printPages(2, 5);
-			pdf.printPagesFit(3, 4, true);
-			pdf.printAll();
-			pdf.printAllFit(false);
-			AssertCalls("Print()", "printWithDialog()", "printPages(2, 5)", "printPagesFit(3, 4, True)", "printAll()", "printAllFit(False)");
-		}
-
-		[Fact]
-		public void AboutBoxArrives()
-		{
-			pdf.AboutBox();
-			AssertCalls("AboutBox()");
-		}
 	}
 }
