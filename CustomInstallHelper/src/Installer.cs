@@ -55,9 +55,9 @@ namespace CustomInstallHelper
 			// path, so 7.0 wins when several are registered.
 			foreach( string zVersion in new string []{"7.0","6.0","5.0"} ){
 				string zSubkey = string.Format(@"SOFTWARE\Adobe\Acrobat Reader\{0}\InstallPath",zVersion);
-				Microsoft.Win32.RegistryKey key2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( zSubkey );
-				if( key2!=null && zInstallPath==null ) zInstallPath = key2.GetValue("") as string;
-				if( key2!=null ) key2.Close();
+				Microsoft.Win32.RegistryKey installPathKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( zSubkey );
+				if( installPathKey!=null && zInstallPath==null ) zInstallPath = installPathKey.GetValue("") as string;
+				if( installPathKey!=null ) installPathKey.Close();
 			}
 			// A registry entry alone is not enough; the recorded folder must still exist on disk.
 			if( zInstallPath==null || !System.IO.Directory.Exists( zInstallPath ) ){
@@ -65,9 +65,9 @@ namespace CustomInstallHelper
 			}
 
 			string zFilePath = null;
-			Microsoft.Win32.RegistryKey key3 = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey( @"CLSID\{CA8A9780-280D-11CF-A24D-444553540000}\InprocServer32" );
-			if( key3!=null ) zFilePath = key3.GetValue("") as string;
-			if( key3!=null ) key3.Close();
+			Microsoft.Win32.RegistryKey inprocServerKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey( @"CLSID\{CA8A9780-280D-11CF-A24D-444553540000}\InprocServer32" );
+			if( inprocServerKey!=null ) zFilePath = inprocServerKey.GetValue("") as string;
+			if( inprocServerKey!=null ) inprocServerKey.Close();
 			if( zFilePath==null ){
 				return "Cannot find InprocServer32.  The installation of Acrobat Reader appears to be broken.\n";
 			}
